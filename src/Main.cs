@@ -1,10 +1,7 @@
 using System.IO;
-using System.Linq;
-using System.Reflection.Emit;
 using System.Xml.Serialization;
 using UnityEngine;
 using UnityModManagerNet;
-using UnityEngine.SceneManagement;
 
 namespace FixedFPS
 {

@@ -30,8 +30,3 @@ namespace UnityEngine
         }
     }
 }
-
-namespace UnityEngine.SceneManagement
-{
-    public class SceneManager { }
-}
